@@ -14,6 +14,7 @@ namespace PXOAVTests
 			Console.SetOut(xOut);
 			Console.SetError(xOut);
 			PXOAVExample.Program.Main(new[] { strFile, strTemplate });
+			File.Delete(strFile);
 			return xOut.ToString();
 		}
 
