@@ -149,16 +149,16 @@ namespace Artech.TemplateEngine
 
 		public virtual void  RenderCode(TextWriter writer)
 		{
-			PuntoExe.Patterns.PXOAV.PXOAVInstance xDTT = PuntoExe.Patterns.PXOAV.PXOAVInstance.Load(this.Instance);
+			PuntoExe.Patterns.PXOAV.PXOAVInstance xInstance = PuntoExe.Patterns.PXOAV.PXOAVInstance.Load(this.Instance);
 			PuntoExe.Patterns.PXOAV.PXOAVSettings xSettings = PuntoExe.Patterns.PXOAV.PXOAVSettings.Get(this.Instance.Model);
 			PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.FromXml(xSettings);
 			PuntoExe.Patterns.PXTools.Helper.GlobalConfigGeneral.FromXml(xSettings.ToXmlDocument());
 			
 			System.Xml.XmlDocument xmPart = this.Instance.PatternPart.ToXmlDocument();
 			System.Xml.XmlNode xmElement = xmPart.SelectSingleNode(this.Element.InternalPath);
-			PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters xParms = new PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters(xDTT, xmElement);
-			Artech.Genexus.Common.Objects.Transaction xTrn = xDTT.Values.ParentTransaction;
-			string strAttrPrefix1 = xDTT.Values.AttributesPrefix;
+			PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters xParms = new PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters(xInstance, xmElement);
+			Artech.Genexus.Common.Objects.Transaction xTrn = xInstance.Values.ParentTransaction;
+			string strAttrPrefix1 = xInstance.Values.AttributesPrefix;
 			string strAttrPrefix2 = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIAttributes", strAttrPrefix1);
 			string strDefinitionIdParm = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIId", strAttrPrefix2);			
 			
@@ -171,7 +171,7 @@ namespace Artech.TemplateEngine
 			this.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemAttribute("OAVAttributeId"));
 			this.Write(writer, ", in:&");
 			this.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.SystemAttribute("OAVAttributeValueCode"));			
-			this.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAV.ParmInDefinitionAttributesAsVariables(xDTT.Definition));
+			this.Write(writer, PuntoExe.Patterns.PXOAV.Helpers.GlobalOAV.ParmInDefinitionAttributesAsVariables(xInstance.Definition));
 			this.Write(writer, ");]]>\r\n\t</Source> \r\n</Part>\r\n\r\n");
 		}
 
