@@ -158,9 +158,9 @@ namespace Artech.TemplateEngine
 			System.Xml.XmlNode xmElement = xmPart.SelectSingleNode(this.Element.InternalPath);
 			PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters xParms = new PuntoExe.Patterns.PXOAV.Helpers.DktOAVParameters(xInstance, xmElement);
 			Artech.Genexus.Common.Objects.Transaction xTrn = xInstance.Values.ParentTransaction;
-			string strAttrPrefix1 = xInstance.Values.AttributesPrefix;
-			string strAttrPrefix2 = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIAttributes", strAttrPrefix1);
-			string strDefinitionIdParm = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIId", strAttrPrefix2);			
+			string strAttributesPrefix = xInstance.Values.AttributesPrefix;
+			string strWRIAttributesPrefix = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIAttributes", strAttributesPrefix);
+			string strDefinitionIdParm = PuntoExe.Patterns.PXOAV.Helpers.GlobalOAVConfig.Config.Suffix("ValuesWRIId", strWRIAttributesPrefix);			
 			
 			this.Write(writer, "<Part type=\"");
 			this.Write(writer, Artech.Genexus.Common.PartType.Rules);
